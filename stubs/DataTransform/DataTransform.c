@@ -7,8 +7,8 @@
  * checksum, and ends it with a NUL: only XML-safe characters, always longer than the password.
  * SaveWebAccounts hands it a buffer of BUFFER_LENGTH units, so a longer result doesn't fit: the
  * buffer is then left empty and FALSE is returned. Decryption takes that text (length units),
- * writes the password and a NUL, and returns FALSE, leaving the buffer as it is, for any text that
- * Encryption could not have produced. README.md says how to build it.
+ * writes the password and a NUL, and returns FALSE for any text that Encryption could not have
+ * produced. README.md says how to build it.
  */
 #ifdef _WIN32
 #define EXPORT __declspec(dllexport) int __stdcall
@@ -88,14 +88,12 @@ EXPORT Decryption(unit *data, int *length)
         long value = read_hex(data + 4 * i);
         if (value < 0)
             return 0;
-        sum = add_to_checksum(sum, (unit)(value ^ key));
+        data[i] = (unit)(value ^ key);
+        sum = add_to_checksum(sum, data[i]);
     }
     if (read_hex(data + 4 * n) != sum)
         return 0;
 
-    key = 0x5A3C;
-    for (int i = 0; i < n; i++, key = next_key(key))
-        data[i] = (unit)(read_hex(data + 4 * i) ^ key);
     data[n] = 0;
     *length = n;
     return 1;
