@@ -76,6 +76,7 @@ namespace WebAccountCC
 
             System.Drawing.Graphics g = System.Drawing.Graphics.FromHwnd(ptr);
             hdDPI = g.DpiX;
+            g.Dispose();
             reDPIscale = 1;
             ResetSizeWithDPI(hdDPI * reDPIscale,true);
 
@@ -417,8 +418,9 @@ namespace WebAccountCC
 
                         SetInputPanelOpacity(0.0);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                         SetInputPanelOpacity(1.0);
                     }
                 }
@@ -456,8 +458,9 @@ namespace WebAccountCC
 
                         SetInputPanelOpacity(0.0);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                         SetInputPanelOpacity(1.0);
                     }
                 }
@@ -485,8 +488,9 @@ namespace WebAccountCC
 
                         SetInputPanelOpacity(0.0);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                         SetInputPanelOpacity(1.0);
                     }
                 }
@@ -509,8 +513,9 @@ namespace WebAccountCC
 
                         SetInputPanelOpacity(0.0); 
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                         SetInputPanelOpacity(1.0);
                     }
                 }
@@ -552,8 +557,9 @@ namespace WebAccountCC
 
                             SetInputPanelOpacity(0.0);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message);
                             SetInputPanelOpacity(1.0);
                         }
 
@@ -584,8 +590,9 @@ namespace WebAccountCC
 
                             SetInputPanelOpacity(0.0);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message);
                             SetInputPanelOpacity(1.0);
                         }
                     }
