@@ -33,18 +33,17 @@ namespace WebAccountCC
                     // 加载语言
                     LoadLanguage();
                     Window1 window = new Window1();
-                    IntPtr hWdnd = new IntPtr(0);
                     // A null window name matches any title, so the host is found by class name
                     // alone. If it is not found, the dialog opens unowned and nothing is disabled.
-                    hWdnd = FindWindow("pelravel EasyFace2", null);
-                    if (!hWdnd.Equals(IntPtr.Zero))
+                    IntPtr hWnd = FindWindow("pelravel EasyFace2", null);
+                    if (!hWnd.Equals(IntPtr.Zero))
                     {
                         WindowInteropHelper helper = new WindowInteropHelper(window);
                         // The owner is set before Show, which keeps the dialog above the host
                         // window.
-                        helper.Owner = hWdnd;
+                        helper.Owner = hWnd;
                         // 禁用主窗体输入
-                        EnableWindow(hWdnd, false);//主窗口不可用
+                        EnableWindow(hWnd, false);//主窗口不可用
                     }
                     
                     window.Show();
@@ -98,8 +97,7 @@ namespace WebAccountCC
 
                 this.Resources.MergedDictionaries.Add(r);
 
-                ResourceDictionary r1 = null;
-                r1 = LoadComponent(new Uri("BgSetting.xaml", UriKind.Relative)) as ResourceDictionary;
+                ResourceDictionary r1 = LoadComponent(new Uri("BgSetting.xaml", UriKind.Relative)) as ResourceDictionary;
 
                 this.Resources.MergedDictionaries.Add(r1);
 
@@ -112,11 +110,10 @@ namespace WebAccountCC
 
         private void Application_SessionEnding(object sender, SessionEndingCancelEventArgs e)
         {
-            IntPtr hWdnd = new IntPtr(0);
-            hWdnd = FindWindow("pelravel EasyFace2", null);
-            if(!hWdnd.Equals(IntPtr.Zero))
+            IntPtr hWnd = FindWindow("pelravel EasyFace2", null);
+            if(!hWnd.Equals(IntPtr.Zero))
             {
-                SetFocus(hWdnd);
+                SetFocus(hWnd);
             }
         }
     }

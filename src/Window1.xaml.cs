@@ -154,8 +154,7 @@ namespace WebAccountCC
             lvMain.Items.Refresh();
 
             // 設顯window失去焦點,否則遮罩視窗會沒反應
-            IntPtr winHwnd = new System.IntPtr(0);
-            winHwnd = FindWindow("pelravel EasyFace2", null);
+            IntPtr winHwnd = FindWindow("pelravel EasyFace2", null);
             if (!(winHwnd.Equals(IntPtr.Zero)))
             {
                 SetFocus(winHwnd);
@@ -617,8 +616,7 @@ namespace WebAccountCC
 
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
-            IntPtr winHwnd = new System.IntPtr(0);
-            winHwnd = FindWindow("pelravel EasyFace2", null);
+            IntPtr winHwnd = FindWindow("pelravel EasyFace2", null);
             if (!(winHwnd.Equals(IntPtr.Zero)))
             {
                 EnableWindow(winHwnd, true);
