@@ -237,14 +237,14 @@ namespace WebAccountCC
                     //Password需额外载入处理
                     if (root.Value != String.Empty)
                     {
-                        int tmp = root.Value.Length;
+                        int length = root.Value.Length;
 
                         // 解密
-                        string EncriptionString = root.Value;
-                        if (Decryption(EncriptionString, ref tmp) == true)
+                        string EncryptionString = root.Value;
+                        if (Decryption(EncryptionString, ref length) == true)
                         {
-                            int index = EncriptionString.IndexOf('\0');
-                            wa.Password = (EncriptionString.Substring(0, index));
+                            int index = EncryptionString.IndexOf('\0');
+                            wa.Password = EncryptionString.Substring(0, index);
                         }
                         else
                         {
@@ -278,15 +278,12 @@ namespace WebAccountCC
                     new XAttribute("UserName",wa.Username));
 
                 // 加密
-                char[] resourceEn = new char[600];
-                String EncriptionString = new String(resourceEn);
-                String oriEnString = wa.Password;
-                EncriptionString = oriEnString + EncriptionString.Substring(oriEnString.Length, EncriptionString.Length - oriEnString.Length);
-                int length = oriEnString.Length;
-                Encryption(EncriptionString, ref length);
-                int index = EncriptionString.IndexOf('\0');
-                string paramstr = EncriptionString.Substring(0, index);
-                account.Value = paramstr;
+                String EncryptionString = new String(new char[600]);
+                EncryptionString = wa.Password + EncryptionString.Substring(wa.Password.Length, EncryptionString.Length - wa.Password.Length);
+                int length = wa.Password.Length;
+                Encryption(EncryptionString, ref length);
+                int index = EncryptionString.IndexOf('\0');
+                account.Value = EncryptionString.Substring(0, index);
 
                 doc.Add(account);
             }
