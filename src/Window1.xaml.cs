@@ -127,7 +127,7 @@ namespace WebAccountCC
 
         #endregion
 
-        #region InputPange的操作
+        #region InputPanel的操作
         private void SetInputPanelOpacity(double opacity)
         {
             if (gridInputPanel.Opacity != opacity)
@@ -798,9 +798,9 @@ namespace WebAccountCC
         {
             if (ViewMode == Mode.Ignore)
             {
-                ImageBrush faceLogin = new ImageBrush();
-                faceLogin.ImageSource = (ImageSource)FindResource("LongButton_Rover");
-                btnIgnore.Background = faceLogin;
+                ImageBrush ignore = new ImageBrush();
+                ignore.ImageSource = (ImageSource)FindResource("LongButton_Rover");
+                btnIgnore.Background = ignore;
             }
             else
             {
@@ -821,9 +821,9 @@ namespace WebAccountCC
         {
             if (ViewMode == Mode.Ignore)
             {
-                ImageBrush faceLogin = new ImageBrush();
-                faceLogin.ImageSource = (ImageSource)FindResource("LongButton_Rover");
-                btnIgnore.Background = faceLogin;
+                ImageBrush ignore = new ImageBrush();
+                ignore.ImageSource = (ImageSource)FindResource("LongButton_Rover");
+                btnIgnore.Background = ignore;
             }
             else
             {
